@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BlockGroup : ScriptableObject
+{
+    public BlockType[] blockTypes;
+    public int maxAmount;
+}

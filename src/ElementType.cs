@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ElementType : ScriptableObject {
+	
+	public UISpriteContainer icon;
+	public UISpriteContainer shieldIcon;
+	public LocString myName;
+	public string objectiveDescription;
+	
+}

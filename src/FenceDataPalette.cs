@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FenceDataPalette : GridEditorPalette_FenceTypeData
+{
+    
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GridEditorPalette_BlockAttachmentType : GridEditorPaletteBase
+{
+    public BlockAttachmentType[] paletteValues = null;
+}

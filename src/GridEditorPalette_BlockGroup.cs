@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GridEditorPalette_BlockGroup : GridEditorPaletteBase
+{
+    public BlockGroup[] paletteValues = null;
+}

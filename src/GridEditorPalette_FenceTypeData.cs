@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GridEditorPalette_FenceTypeData : GridEditorPaletteBase
+{
+    public FenceTypeData[] paletteValues = null;
+}

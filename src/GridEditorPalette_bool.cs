@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GridEditorPalette_bool : GridEditorPaletteBase
+{
+    public bool[] paletteValues = null;
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[RequireComponent(typeof(UIWidget))]
+public class HealthBar : MonoBehaviour
+{
+	public float fillAmount;
+
+	public UISpriteContainer spriteLeft;
+	public UISpriteContainer spriteCenter;
+	public UISpriteContainer spriteRight;
+
+	private UISprite[] pieces;
+
+	void Start () 
+	{
+	}
+
+	void Update ()
+	{
+	}
+}

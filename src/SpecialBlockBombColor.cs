@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SpecialBlockBombColor
+{
+
+    private SpecialBlockManager specialBlockManager;
+
+    public SpecialBlockBombColor(SpecialBlockManager newParent) { 
+    }
+
+
+}
