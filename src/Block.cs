@@ -39,6 +39,27 @@ public class Block : MonoBehaviour
     // If this block can be interacted with the player this frame
     public bool canBeSelected { get; set; }
 
+    public float gridX
+    {
+        get { return blockManager.blockToGridCoordinatesMap[this].x; }
+    }
+
+    public float gridY
+    {
+        get { return blockManager.blockToGridCoordinatesMap[this].y; }
+    }
+
+    private void Awake()
+    {
+        attachments = new List<BlockAttachment>();
+    }
+
+    public void Init(BlockType blockType, BlockManager newBlockManager)
+    {
+        data = blockType;
+        blockManager = newBlockManager;
+    }
+
     private void Start()
     {
     }
@@ -87,6 +108,8 @@ public class Block : MonoBehaviour
 
     public void SetFaded(bool faded)
     {
+        isFadedOut = faded;
+        GetComponent<Animation>().Play(faded ? blockManager.spriteAnimationBlockFaded : blockManager.spriteAnimationBlockIdle);
     }
 
     public void SetOutlined(bool outlined)
@@ -115,10 +138,14 @@ public class Block : MonoBehaviour
 
     public void AddAttachment(BlockAttachment attachment)
     {
+        attachments.Add(attachment);
+        attachment.transform.parent = transform;
+        attachment.ResetPosition();
     }
 
     public void RemoveAttachment(BlockAttachment attachment)
     {
+        attachments.Remove(attachment);
     }
 
     protected void DestroyAttachments()

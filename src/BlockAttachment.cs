@@ -41,6 +41,20 @@ public class BlockAttachment : MonoBehaviour
         }
     }
 
+    // Hands the attachment its type and creator, and attaches it to the block
+    public void Setup(BlockAttachmentType newType, Object newCreator, Block newBlock)
+    {
+        type = newType;
+        creator = newCreator;
+        health = newType.health;
+        SetAttachee(newBlock);
+    }
+
+    protected void SetHealth(int newHealth)
+    {
+        health = newHealth;
+    }
+
     public void ResetPosition()
     {
         if (transform.localPosition != new Vector3(0, 0, 0))

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 
 public partial class BlockAttachmentTrappedBlock : BlockAttachment
 {
+    public BlockAttachmentTrappedBlockType BlockAttachmentDataActive
+    {
+        get { return type as BlockAttachmentTrappedBlockType; }
+    }
+
     protected override void Attached()
     {
         IList<BlockAttachmentTrappedBlockType> typesOfTrapsToAdd = new List<BlockAttachmentTrappedBlockType>();

@@ -6,6 +6,7 @@ public class BlockLogicStateBlockMatching : StateMachine.State
     public const string STATE_NAME = "Damage Matching";
 
     public static int ReturnCodeMadeMatch;
+    public static int ReturnCodeDone;
     public static int ReturnCodeShuffled = 0;
 
     private BlockManager blockManager;
@@ -20,9 +21,16 @@ public class BlockLogicStateBlockMatching : StateMachine.State
 
     private AudioSource pitchedAudioSource;
 
+    // The player's moves
+    public int moveCount { get; protected set; }
+
     public override void AddedToStateMachine(StateMachine stateMachine)
     {
         base.AddedToStateMachine(stateMachine);
+
+        blockManager = BlockManager.Instance;
+        selectedBlocks = new List<Block>();
+        blockMatchMaker = new BlockMatchMaker(blockManager);
     }
 
     public override void RemovedFromStateMachine()
@@ -44,6 +52,7 @@ public class BlockLogicStateBlockMatching : StateMachine.State
     // Clear once block extraction is done
     private void Clear()
     {
+        selectedBlocks.Clear();
     }
 
     public void PushToSelection(Block block)
@@ -53,6 +62,7 @@ public class BlockLogicStateBlockMatching : StateMachine.State
 
     public void PushToSelection(Block block, bool withEffects)
     {
+        selectedBlocks.Add(block);
     }
 
     private void UpdateSelectionEffects(BlockManager.ChainData chainData, Block block, bool addingBlocks)
@@ -69,6 +79,22 @@ public class BlockLogicStateBlockMatching : StateMachine.State
 
     public void EndSelection()
     {
+        ++moveCount;
+        Clear();
+    }
+
+    // Attaches a new attachment of the type to the block, unless the block already holds one
+    public void AddAttachmentWithTypeToBlock(BlockAttachmentType attachmentType, Block block)
+    {
+        foreach (var existingAttachment in block.attachments)
+        {
+            if (existingAttachment.type == attachmentType)
+                return;
+        }
+
+        var attachment = GameObject.Instantiate(attachmentType.prototype).GetComponent<BlockAttachment>();
+        attachment.Setup(attachmentType, blockManager, block);
+        block.AddAttachment(attachment);
     }
 
     public BlockMatchMaker blockMatchMaker { get; protected set; }

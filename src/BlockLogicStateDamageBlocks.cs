@@ -4,6 +4,7 @@ using System.Collections.Generic;
 public class BlockLogicStateDamageBlocks : StateMachine.State
 {
     public const string STATE_NAME = "Damage Blocks";
+    public static int ReturnCodeDone;
 
     public class BlockPendingDamage
     {

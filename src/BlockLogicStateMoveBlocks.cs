@@ -4,6 +4,10 @@ using System.Collections.Generic;
 public class BlockLogicStateMoveBlocks : StateMachine.State
 {
     public const string STATE_NAME = "Move Blocks";
+    public static int ReturnCodeDone;
+
+    public event System.Action BlockMovementComplete;
+    public event System.Action BlockMovementCompleteProcessed;
 
     private class BlockMovement
     {
@@ -90,6 +94,7 @@ public class BlockLogicStateMoveBlocks : StateMachine.State
 
     public void DamageFences(int gridX, int gridY, int damageAmount, bool nearbyChainDamage, bool bombDamage)
     {
+        FenceObject.DamageFences(gridX, gridY, damageAmount, nearbyChainDamage, bombDamage);
     }
 
     public void Remove(Block block, bool playAnimation)

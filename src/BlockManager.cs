@@ -23,6 +23,7 @@ public class BlockManager : MonoBehaviour
     }
 
     public BlockGroup[] blockGroups;
+    public FenceTypeData[] fenceDataTypes;
     public ChainData[] chainData;
     public float blockFallTime = 0.5f;
     public float delayBetweenDamageAndFall = 0.5f;
@@ -78,6 +79,12 @@ public class BlockManager : MonoBehaviour
 
     private BlockType highlightedBlockType;
     private static BlockManager instance;
+    private static readonly System.Random random = new System.Random();
+
+    public static BlockManager Instance
+    {
+        get { return instance; }
+    }
 
     public SpecialBlockManager specialBlockManager { get; protected set; }
     public BlockLogicStateBlockMatching stateBlockMatch { get; protected set; }
@@ -97,14 +104,58 @@ public class BlockManager : MonoBehaviour
 
     void Start()
     {
+        Level.loading = true;
+
+        var stateMachine = new StateMachine();
+        stateBlockMatch = new BlockLogicStateBlockMatching();
+        stateBlockDamage = new BlockLogicStateDamageBlocks();
+        stateBlockMovement = new BlockLogicStateMoveBlocks();
+        stateCreatureSpecialAttack = new BlockLogicStateCreatureSpecialAttack();
+        stateMachine.AddState(BlockLogicStateBlockMatching.STATE_NAME, stateBlockMatch);
+        stateMachine.AddState(BlockLogicStateDamageBlocks.STATE_NAME, stateBlockDamage);
+        stateMachine.AddState(BlockLogicStateMoveBlocks.STATE_NAME, stateBlockMovement);
+        stateMachine.AddState(BlockLogicStateCreatureSpecialAttack.STATE_NAME, stateCreatureSpecialAttack);
+
+        CreateBlocksFromLayout();
+        FenceObject.LoadFences(Data.currentLevel.fenceLayout, this);
+        CreatePostMatchDimLayer();
+
+        Level.loading = false;
     }
 
     void OnDisable()
     {
+        FenceObject.DestroyFences();
     }
 
     private void CreateBlocksFromLayout()
     {
+        var layout = Data.currentLevel.blockLayout.data;
+        blocks = new CustomGrid<Block>(layout.GetLength(0), layout.GetLength(1));
+        blockToGridCoordinatesMap = new Dictionary<Block, Vector2>();
+
+        for (int x = 0; x < layout.GetLength(0); x++)
+        {
+            for (int y = 0; y < layout.GetLength(1); y++)
+            {
+                if (layout[x, y] != null)
+                    CreateBlock(layout[x, y], x, y);
+            }
+        }
+    }
+
+    // Creates a block of a type out of the group at the grid position, with its type's attachments
+    public Block CreateBlock(BlockGroup blockGroup, int gridX, int gridY)
+    {
+        var blockType = blockGroup.blockTypes[random.Next(blockGroup.blockTypes.Length)];
+        var block = Instantiate(blockType.blockPrototype);
+        block.Init(blockType, this);
+        RegisterBlock(block, gridX, gridY);
+
+        foreach (var attachmentType in blockType.blockAttachments)
+            stateBlockMatch.AddAttachmentWithTypeToBlock(attachmentType, block);
+
+        return block;
     }
 
     void CreatePostMatchDimLayer()
@@ -116,10 +167,18 @@ public class BlockManager : MonoBehaviour
 
     public void RegisterBlock(Block block, int gridX, int gridY)
     {
+        blocks.data[gridX, gridY] = block;
+        blockToGridCoordinatesMap[block] = new Vector2(gridX, gridY);
+        block.transform.parent = transform;
+        block.transform.localPosition = new Vector3(gridX, -gridY, 0);
     }
 
     public void UnregisterBlock(Block block, bool onlyUnregister)
     {
+        blocks.data[(int)block.gridX, (int)block.gridY] = null;
+        blockToGridCoordinatesMap.Remove(block);
+        if (!onlyUnregister)
+            Destroy(block.gameObject);
     }
 
     public void MoveBlock(Block block, int toGridX, int toGridY)

@@ -15,6 +15,7 @@ public class BlockMatchMaker
 
     private BlockManager blockManager;
     public List<int> listLongest;
+    public List<Block> localSelectedBlocks;
     private List<int> listTemp;
     private bool needChecking;
     private float timeSinceLastCheck;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 public class CreatureManager : MonoBehaviour {
     
@@ -77,6 +78,8 @@ public class CreatureManager : MonoBehaviour {
 	static CreatureManager instance;
 	#endregion
 
+	static readonly System.Random random = new System.Random();
+
 	[System.Serializable]
 	public class FiendSlots{
 		public Transform transform;
@@ -85,11 +88,22 @@ public class CreatureManager : MonoBehaviour {
 	
 	void Awake ()
 	{
-		
+		instance = this;
+		playerCreatures = new List<Creature>();
+		enemyCreatures = new List<Creature>();
 	}
 	
 	void Start()
 	{
+		var enemyTypes = Data.currentLevel.enemyCreatures;
+		for (int i = 0; i < enemyTypes.Length; i++)
+		{
+			var enemy = Instantiate(enemyTypes[i].enemyCreaturePrototype);
+			enemy.transform.parent = enemyCreatureSlots[i];
+			enemy.transform.localPosition = new Vector3(0, enemyCreatureVerticalOffset, 0);
+			enemy.Init(enemyTypes[i], enemyTypes[i].levelInfo[Data.currentLevelNumber]);
+			Add(enemy);
+		}
 	}
 	
 	void OnDisable()
@@ -98,10 +112,62 @@ public class CreatureManager : MonoBehaviour {
 	
 	public void Add(Creature creature)
 	{
+		if (creature is PlayerCreature)
+			playerCreatures.Add(creature);
+		else
+			enemyCreatures.Add(creature);
 	}
 	
 	public void Remove(Creature creature)
 	{
+		playerCreatures.Remove(creature);
+		enemyCreatures.Remove(creature);
+	}
+
+	// Every enemy (or the one given) whose counter attack is due carries out its special attack on the board:
+	// due every turnsCount moves since its last one, at most attackLimit times. Answers whether one attacked.
+	public bool AttackWithCreature(int returnCode, Creature creature)
+	{
+		var turn = Level.instance.gameplaySceneManager.blockManager.stateBlockMatch.moveCount;
+		var attackHappened = false;
+
+		foreach (EnemyCreature enemy in enemyCreatures.ToList())
+		{
+			var attack = enemy.levelInfo.attack;
+			if ((creature != null && enemy != creature)
+				|| turn - enemy.turnOfLastSpecialAttack < attack.turnsCount
+				|| enemy.amountOfSpecialAttacksWhichAreAlreadyExecuted >= attack.attackLimit)
+				continue;
+
+			CarryOutSpecialAttack(attack.specialAttackInfo);
+			enemy.SpecialAttackExecuted(turn);
+			attackHappened = true;
+		}
+		return attackHappened;
+	}
+
+	// numberToCreate blocks that lack it get the attachment, or become blocks of the group
+	void CarryOutSpecialAttack(CreatureType.SpecialAttackInfo info)
+	{
+		var blockManager = Level.instance.gameplaySceneManager.blockManager;
+		var targets = blockManager.blocks.data.Cast<Block>()
+			.Where(block => block != null && (info.attachmentToCreate != null
+				? !block.attachments.Any(attachment => attachment.type == info.attachmentToCreate)
+				: !info.blockToCreate.blockTypes.Contains(block.data)))
+			.OrderBy(block => random.Next()).Take(info.numberToCreate).ToList();
+
+		foreach (var block in targets)
+		{
+			if (info.attachmentToCreate != null)
+			{
+				blockManager.stateBlockMatch.AddAttachmentWithTypeToBlock(info.attachmentToCreate, block);
+				continue;
+			}
+			var gridX = (int)block.gridX;
+			var gridY = (int)block.gridY;
+			blockManager.UnregisterBlock(block, false);
+			blockManager.CreateBlock(info.blockToCreate, gridX, gridY);
+		}
 	}
 	
 	public void NotifyFirstSlug()

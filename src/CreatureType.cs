@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class CreatureType : ScriptableObject {
     public ElementType element;
@@ -24,6 +25,17 @@ public class CreatureType : ScriptableObject {
 		public BlockAttachmentType attachmentToCreate;
 	}
     
+    // The creature type assets loaded so far
+    protected static readonly List<CreatureType> loaded = new List<CreatureType>();
+
+    // The gem this creature stands for, if it is a gem
+    public CreatureType gemType;
+
+    public bool IsGem {
+        get { return gemType != null; }
+    }
+
     void OnEnable () {
+        loaded.Add(this);
     }
 }

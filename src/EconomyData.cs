@@ -56,7 +56,12 @@ public class EconomyData : MonoBehaviour{
 	// Singleton
 	private static EconomyData instance;
 
+	public static EconomyData Instance {
+		get { return instance; }
+	}
+
 	void Awake(){
+		instance = this;
 	}
 	void Start () {
 	}

@@ -6,5 +6,12 @@ public class ElementType : ScriptableObject {
 	public UISpriteContainer shieldIcon;
 	public LocString myName;
 	public string objectiveDescription;
+	public Color[] colors;
+	public Texture portrait;
+
+	public const ElementType NONE = null;
+
+	// The earth element asset
+	public static ElementType EARTH;
 	
 }

@@ -20,6 +20,16 @@ public class EnemyCreature : Creature {
 	public float healthBarFillRate1  { get; protected set; }
 	public float healthBarFillRate2  { get; protected set; }
 
+    public void Init (EnemyCreatureType type, EnemyCreatureType.LevelInfo info) {
+        data = enemyCreatureData = type;
+        levelInfo = info;
+    }
+
+    public void SpecialAttackExecuted (int turn) {
+        turnOfLastSpecialAttack = turn;
+        ++amountOfSpecialAttacksWhichAreAlreadyExecuted;
+    }
+
     public void UpdateHealthBar () {
     }
 	

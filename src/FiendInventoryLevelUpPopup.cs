@@ -361,6 +361,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 			if (failedInventoryItemTypeFromEvolving == null) {
 				if (inventoryBug.IsReadyForEvolve) {
 					this.EvolveFadeOut();
+					StartCoroutine(EvolveAfterFadeOut(inventoryBug));
 				}
 				else {
 					// Level up visuals
@@ -475,6 +476,27 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 
 		// Scheduled animation
 		StartCoroutine(AnimateLevelUpInfoLabel());
+	}
+
+	// Shows the level-up info, then hides it
+	private System.Collections.IEnumerator AnimateLevelUpInfoLabel()
+	{
+		this.levelUpInfoLabel.gameObject.SetActive(true);
+		yield return new WaitForSeconds(this.evolveFadeTweenDurations);
+		this.levelUpInfoLabel.gameObject.SetActive(false);
+	}
+
+	// The evolve steps after EvolveFadeOut, each after its delay
+	private System.Collections.IEnumerator EvolveAfterFadeOut(Inventory.InventoryBug bug)
+	{
+		yield return new WaitForSeconds(this.evolveStateFlyMeteorDustDelay);
+		EvolveFlyMeteorDust();
+		yield return new WaitForSeconds(this.evolveStateSmokeEffectDelay);
+		EvolveCreateSmokeEffect();
+		yield return new WaitForSeconds(this.evolveStateRevealNewLookDelay);
+		EvolveRevealNewLook(bug, this.fiendProgressSlots.Last(slot => slot.fiendLevel <= bug.level));
+		yield return new WaitForSeconds(this.evolveStateFadeInDelay);
+		EvolveFadeIn();
 	}
 
 	private void EvolveFadeOut() {

@@ -162,6 +162,11 @@ public class HUD : MonoBehaviour
     }
     
     private static HUD instance;
+
+    public static HUD Instance
+    {
+        get { return instance; }
+    }
     private float NGUIscale;
     private BlockManager.ChainData previousChainData;
 
@@ -177,6 +182,7 @@ public class HUD : MonoBehaviour
     
 	void Awake()
 	{
+		instance = this;
 	}
 
 	void Start()
@@ -255,6 +261,9 @@ public class HUD : MonoBehaviour
 
 	public void ShowTutorial(List<Vector3> newVectorList)
 	{
+		tutorialIndex = 0;
+		tutorialFinger.gameObject.SetActive(true);
+		tutorialFinger.transform.position = newVectorList[tutorialIndex];
 	}
 
 	private void MoveTutorialFingertoNextSlot()

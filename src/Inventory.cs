@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 using com.dev.iron.elements;
 
@@ -8,10 +9,77 @@ public partial class Inventory
 	[Persistence.PersistClass]
 	public class InventoryBug : LootTable.Reward
 	{
+		public string bugClass;
+		public int level;
+		public bool isInFusion;
+
+		// Set on an entry that stands for a form the bug has not reached yet
+		public PlayerCreatureType nextLevelDestinationPlayerCreatureType;
+
+		private PlayerCreatureType form
+		{
+			get { return PlayerCreatureType.GetFromBugClass(bugClass, level); }
+		}
+
+		public ElementType element
+		{
+			get { return form.element; }
+		}
+
+		public bool IsAtMaxLevel
+		{
+			get { return level >= SharedCreatureData.Instance.playerCreatureMaxLevel; }
+		}
+
+		// The bug's level has brought it a new form
+		public bool IsReadyForEvolve
+		{
+			get { return form != PlayerCreatureType.GetFromBugClass(bugClass, level - 1); }
+		}
+
+		public bool IsNextLevelDestinationFiend
+		{
+			get { return nextLevelDestinationPlayerCreatureType != null; }
+		}
+
+		// A special attack unlocks at the bug's level
+		public bool HasSpecialAttack()
+		{
+			return form.specialAttacks.Any(attack => attack.minBugLevel == level);
+		}
+
+		public int damageForAction(Action action)
+		{
+			return (int)(form.damageMultiplier * action.damage.baseValue * System.Math.Pow(action.damage.levelMultiplier, level));
+		}
+
+		public int CostForIngredientToEvolve(InventoryIngredient ingredient)
+		{
+			return form.levelUpCosts[level].costs.Where(cost => cost.resourceType == ingredient.resourceType).Sum(cost => cost.amount);
+		}
+
+		// Fills needed with the next level's costs and answers whether have covers them
+		public bool CheckIfCanLevelUp(IList<IInventoryItemType> have, IList<InventoryItemAmount> needed)
+		{
+			if (IsAtMaxLevel)
+				return false;
+
+			var canLevelUp = true;
+			foreach (var cost in form.levelUpCosts[level].costs)
+			{
+				needed.Add(new InventoryItemAmount(new InventoryIngredient(cost.resourceType, 0), cost.amount));
+				canLevelUp &= have.OfType<InventoryIngredient>().Any(item => item.resourceType == cost.resourceType && item.count >= cost.amount);
+			}
+			return canLevelUp;
+		}
 	}
 	
 	private partial class InventoryBugLevelSorter : IComparer<InventoryBug>
 	{
+		public int Compare(InventoryBug x, InventoryBug y)
+		{
+			return x.level.CompareTo(y.level);
+		}
 	}
 	
 	public bool hacked;
@@ -38,6 +106,18 @@ public partial class Inventory
 	public bool isFTUEDisabled;
 	public int mapGatesPassedUntil;
 	private int energyCapDefault;
+	
+	// The gems and the fusion resources, with the counts the inventory holds
+	public IList<InventoryItem> allInventoryItems
+	{
+		get
+		{
+			var items = new List<InventoryItem> { new InventoryItem("gems", gems) };
+			for (int type = 0; type < fusionResources.Length; type++)
+				items.Add(new InventoryIngredient(type, fusionResources[type]));
+			return items;
+		}
+	}
 	
 	private static bool SHOW_BUG_LOGS;
 	private static Dictionary<string, int> hs;
@@ -162,6 +242,7 @@ public partial class Inventory
 	//////////////////////
 	public void GemsAdd(int amount, bool iAP)
 	{
+		gems += amount;
 	}
 
 	private void GemsSet(int amount)
@@ -177,6 +258,7 @@ public partial class Inventory
 	//////////////////////
 	public void FusionResourcesAdd(int amount, int type)
 	{
+		fusionResources[type] += amount;
 	}
 	
 	public void FusionResourcesReset()

@@ -16,6 +16,10 @@ public class SharedCreatureData : MonoBehaviour {
 
 	#region Singleton
 	static SharedCreatureData  instance;
+
+	public static SharedCreatureData Instance {
+		get { return instance; }
+	}
 	
 	void  Awake (){
 		SharedCreatureData.instance = this;

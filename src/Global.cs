@@ -1,0 +1,6 @@
+public static class Global
+{
+    public class BugCollectionEntry
+    {
+    }
+}

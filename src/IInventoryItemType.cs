@@ -1,0 +1,4 @@
+// A kind of thing the player's inventory holds
+public interface IInventoryItemType
+{
+}

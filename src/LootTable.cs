@@ -1,0 +1,6 @@
+public class LootTable
+{
+    public class Reward
+    {
+    }
+}

@@ -1,0 +1,7 @@
+public class PerLevelEntry
+{
+    [System.Serializable]
+    public class Entry
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PictureType : ScriptableObject
+{
+    [System.Serializable]
+    public class Data
+    {
+    }
+}

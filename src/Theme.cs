@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Theme : MonoBehaviour
+{
+    [System.Serializable]
+    public class ParallaxLayerSettings
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UIFusionStageController : MonoBehaviour
+{
+    public static bool ScheduleFusionProgressTargetShow;
+}

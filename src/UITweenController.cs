@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UITweenController : MonoBehaviour
+{
+    public bool shouldUseManualGameSpeed;
+}
