@@ -16,5 +16,68 @@ public static class Program
             bar.fillAmount = fill;
             Console.WriteLine("fillAmount " + fill + ": tween from " + tween.from + " to " + tween.to + " over " + tween.duration + "s");
         }
+
+        PlayBoard();
+    }
+
+    static string Attachments(Block block)
+    {
+        return string.Join(", ", block.attachments.Select(a => a.type.name + " (health " + a.health + ")"));
+    }
+
+    static void PlayBoard()
+    {
+        Console.WriteLine("== Board: level set-up");
+        var board = Scene.BuildBoard();
+        var blockManager = BlockManager.Instance;
+        var blocks = blockManager.blocks;
+        Console.WriteLine("blocks: " + blocks.Count + ", block (0,0): " + blocks.data[0, 0].data.name + " with " + Attachments(blocks.data[0, 0])
+            + ", block (1,0): " + blocks.data[1, 0].data.name);
+        Console.WriteLine("states: " + string.Join(", ", new StateMachine.State[] { blockManager.stateBlockMatch, blockManager.stateBlockDamage,
+            blockManager.stateBlockMovement, blockManager.stateCreatureSpecialAttack }.Select(s => s.GetType().Name)));
+        Console.WriteLine("fences: " + string.Join(", ", blockManager.GetComponentsInChildren<Sprite2D>(true).Select(f => f.name)));
+        var dimLayer = board.hud.transform.parent.GetComponentInChildren<UITweenController>();
+        Console.WriteLine("dim layer under the NGUI root: " + dimLayer.name + ", manual game speed " + dimLayer.shouldUseManualGameSpeed);
+
+        Console.WriteLine("== Board: attachments and moves");
+        var match = blockManager.stateBlockMatch;
+        match.AddAttachmentWithTypeToBlock(board.slime, blocks.data[1, 1]);
+        match.AddAttachmentWithTypeToBlock(board.slime, blocks.data[1, 1]);
+        Console.WriteLine("slime before the first move, added twice to (1,1): " + Attachments(blocks.data[1, 1]));
+        match.PushToSelection(blocks.data[2, 2]);
+        match.PushToSelection(blocks.data[2, 3]);
+        Console.WriteLine("selected " + match.selectedBlocks.Count + " blocks");
+        match.EndSelection();
+        Console.WriteLine("after the move: moveCount " + match.moveCount + ", selected " + match.selectedBlocks.Count);
+        match.EndSelection();
+        match.AddAttachmentWithTypeToBlock(board.slime, blocks.data[1, 2]);
+        match.AddAttachmentWithTypeToBlock(board.replace, blocks.data[3, 3]);
+        Console.WriteLine("after move 2: slime on (1,2): " + Attachments(blocks.data[1, 2]) + "; replace-block on (3,3): " + Attachments(blocks.data[3, 3]));
+        var slimed = blocks.data[1, 2];
+        slimed.SetFaded(true);
+        slimed.attachments[0].Damage(null);
+        Console.WriteLine("slime damaged: (1,2) holds [" + Attachments(slimed) + "], idle again " + slimed.GetComponent<Animation>().IsPlaying("block_idle"));
+
+        Console.WriteLine("== Board: trapped blocks");
+        var trapped = blocks.data[4, 4];
+        match.AddAttachmentWithTypeToBlock(board.strongTrap, trapped);
+        match.AddAttachmentWithTypeToBlock(board.trap, trapped);
+        Console.WriteLine("cage, then net on (4,4): " + Attachments(trapped));
+
+        Console.WriteLine("== Board: tutorial finger");
+        match.blockMatchMaker.InitiateTutorialFinger();
+        Console.WriteLine("finger shown " + board.hud.tutorialFinger.gameObject.activeSelf + " at " + board.hud.tutorialFinger.transform.position
+            + ", block (5,4) at " + blocks.data[5, 4].transform.position);
+        Console.WriteLine("== Board: fences");
+        var fenceAnimation = blockManager.GetComponentsInChildren<Sprite2D>(true)[0].GetComponent<Animation>();
+        blockManager.stateBlockMovement.DamageFences(2, 3, 1, false, true);
+        Console.WriteLine("bomb next to the horizontal fence: cracked " + fenceAnimation.IsPlaying("hedge_cracked"));
+        blockManager.stateBlockMovement.DamageFences(2, 3, 1, true, false);
+        Console.WriteLine("chain next to it: cracked " + fenceAnimation.IsPlaying("hedge_cracked"));
+        blockManager.stateBlockMovement.DamageFences(4, 1, 1, false, true);
+        Console.WriteLine("bomb next to the vertical fence: fences left " + blockManager.GetComponentsInChildren<Sprite2D>(true).Length);
+        blockManager.gameObject.SetActive(false);
+        Console.WriteLine("board disabled: fences left " + blockManager.GetComponentsInChildren<Sprite2D>(true).Length);
+
     }
 }
