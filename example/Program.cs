@@ -18,6 +18,29 @@ public static class Program
         }
 
         PlayBoard();
+        PlayCreatures();
+    }
+
+    static void PlayCreatures()
+    {
+        Console.WriteLine("== Creatures: enemies of the level");
+        var board = Scene.BuildBoard();
+        var slug = board.creatureManager.enemyCreatureSlots[0].GetComponentInChildren<EnemyCreature>();
+        Console.WriteLine("slot 0 holds " + slug.name + " of type " + slug.enemyCreatureData.name + ", counter attack every "
+            + slug.levelInfo.attack.turnsCount + " moves, at most " + slug.levelInfo.attack.attackLimit + " times");
+
+        Console.WriteLine("== Creatures: special-attack turn step");
+        var blockManager = board.blockManager;
+        for (int move = 1; move <= 5; move++)
+        {
+            blockManager.stateBlockMatch.EndSelection();
+            var before = blockManager.blocks.data.Cast<Block>().Where(b => b.attachments.Any(a => a.type == board.slime)).ToList();
+            blockManager.stateBlockMatch.stateMachine.ChangeState(BlockLogicStateCreatureSpecialAttack.STATE_NAME, BlockLogicStateBlockMatching.ReturnCodeDone);
+            var slimed = blockManager.blocks.data.Cast<Block>().Where(b => b.attachments.Any(a => a.type == board.slime)).Except(before);
+            Console.WriteLine("move " + move + ": attacks done " + slug.amountOfSpecialAttacksWhichAreAlreadyExecuted + ", slime put on "
+                + (slimed.Any() ? string.Join(" ", slimed.Select(b => "(" + b.gridX + "," + b.gridY + ")")) : "no block")
+                + "; now in " + blockManager.stateBlockMatch.stateMachine.currentState.GetType().Name);
+        }
     }
 
     static string Attachments(Block block)
