@@ -19,6 +19,65 @@ public static class Program
 
         PlayBoard();
         PlayCreatures();
+        PlayFiends();
+    }
+
+    static void ShowFiend(Scene.Fiends fiends, Inventory.InventoryBug bug)
+    {
+        var popup = fiends.popup;
+        popup.Init(bug);
+        Console.WriteLine("pop-up: " + popup.fiendNameLabel.text + " level " + popup.fiendLevelLabel.text
+            + (popup.fiendAttackPowerContainer.gameObject.activeSelf ? ", " + popup.fiendAttackPowerTitle.text + " " + popup.fiendAttackPowerNumber.text : "")
+            + (popup.fiendSpecialAttackContainer.gameObject.activeSelf ? ", special attack " + popup.fiendSpecialAttackName.text + " (" + popup.fiendSpecialAttackIcon.spriteName + ")" : "")
+            + ", costs " + string.Join(" / ", popup.resourceInfos.Select(r => r.resourceCostLabel.text))
+            + (popup.evolveButton.gameObject.activeSelf ? ", button " + popup.evolveLabel.text : ", no button"));
+        fiends.menu.Init(bug);
+        Console.WriteLine("menu: " + (fiends.menu.nameLabel.gameObject.activeSelf ? fiends.menu.nameLabel.text : "no name")
+            + ", level-up button " + (fiends.menu.levelUpButton.gameObject.activeSelf ? "shown" : "hidden"));
+    }
+
+    static void Grow(Scene.Fiends fiends, Inventory.InventoryBug bug)
+    {
+        EventDelegate.Execute(fiends.popup.evolveButton.onClick);
+        Console.WriteLine("Grow: level " + bug.level + ", gems " + fiends.inventory.gems + ", resources " + string.Join("/", fiends.inventory.fusionResources)
+            + (fiends.purchaseDialog.gameObject.activeSelf ? ", purchase offered for " + fiends.purchaseDialog.priceLabel.text + " gems" : "")
+            + (fiends.popup.levelUpInfoLabel.text != null ? ", level-up info '" + fiends.popup.levelUpInfoLabel.text + "'" : ""));
+    }
+
+    static void PlayFiends()
+    {
+        Console.WriteLine("== Fiends: a bug that can level up");
+        var fiends = Scene.BuildFiends(100, 20, 5);
+        var bug = Scene.Bug(2);
+        ShowFiend(fiends, bug);
+        Grow(fiends, bug);
+        fiends.menu.gameObject.SendMessage("OnFiendLeveledUp", bug);
+        Console.WriteLine("menu after OnFiendLeveledUp: " + fiends.menu.nameLabel.text);
+
+        Console.WriteLine("== Fiends: one short of resources whose gems suffice");
+        fiends = Scene.BuildFiends(100, 2, 5);
+        bug = Scene.Bug(4);
+        ShowFiend(fiends, bug);
+        Grow(fiends, bug);
+        fiends.purchaseDialog.Confirm();
+        Console.WriteLine("purchase confirmed: gems " + fiends.inventory.gems + ", resources " + string.Join("/", fiends.inventory.fusionResources));
+        Grow(fiends, bug);
+        Console.WriteLine("evolved: new look " + fiends.popup.fiendDestination.mainTexture.name + ", bouncing in "
+            + fiends.popup.fiendDestination.GetComponent<Animation>().IsPlaying("fiend_bounce_in"));
+        ShowFiend(fiends, bug);
+
+        Console.WriteLine("== Fiends: one short of resources without the gems");
+        fiends = Scene.BuildFiends(0, 2, 5);
+        bug = Scene.Bug(4);
+        ShowFiend(fiends, bug);
+        Grow(fiends, bug);
+
+        Console.WriteLine("== Fiends: a bug at max level");
+        fiends = Scene.BuildFiends(100, 20, 5);
+        bug = Scene.Bug(10);
+        ShowFiend(fiends, bug);
+        Grow(fiends, bug);
+        Console.WriteLine("primary bug is it: " + (User.CurrentPlayer.primaryInventoryBug == bug));
     }
 
     static void PlayCreatures()

@@ -158,4 +158,153 @@ public static class Scene
         board.creatureManager.gameObject.SendMessage("Start");
         return board;
     }
+
+    // ---- Fiends: two forms of the leafbug, the player, the level-up pop-up and the fiend menu ----
+
+    public class Fiends
+    {
+        public PlayerCreatureType sprout;
+        public PlayerCreatureType oak;
+        public FiendInventoryLevelUpPopup popup;
+        public FiendInventoryMenu menu;
+        public PurchaseRequestDialog purchaseDialog;
+        public Inventory inventory;
+    }
+
+    static Action Skill(string name, ElementType element)
+    {
+        return new Action { name = name, icon = "skill_" + name.ToLower().Replace(' ', '_'), element = element };
+    }
+
+    // A form of the leafbug from minBugLevel on; levelling up from level L costs 2 + L of resource 0 and 1 of resource 1
+    static PlayerCreatureType Form(string name, int minBugLevel, int statsTotal, ElementType element, params PlayerCreatureType.SpecialAttack[] specialAttacks)
+    {
+        var form = Asset<PlayerCreatureType>(name);
+        form.bugClass = "leafbug";
+        form.minBugLevel = minBugLevel;
+        form.statsTotal = statsTotal;
+        form.element = element;
+        form.damageType = "melee";
+        form.damageMultiplier = 1;
+        form.actions = new[] { new Action { name = "Bite", behavior = Action.BEHAVIOR_ATTACK, type = "common", damage = new Formula { baseValue = 10, levelMultiplier = 1.5f } } };
+        form.specialAttacks = specialAttacks;
+        form.levelUpCosts = Enumerable.Range(0, 10).Select(level => new PlayerCreatureType.LevelUpCost
+        {
+            costs = new[]
+            {
+                new PlayerCreatureType.ResourceCost { resourceType = 0, amount = 2 + level },
+                new PlayerCreatureType.ResourceCost { resourceType = 1, amount = 1 }
+            }
+        }).ToArray();
+        form.visualization = new[] { new CreatureType.Visualization { texture = new Texture2D { name = name + "_portrait" } } };
+        return form;
+    }
+
+    static FiendInventoryLevelUpPopup Popup(GameObject parent)
+    {
+        var popup = Add<FiendInventoryLevelUpPopup>(parent, "fiend_level_up_popup");
+        var go = popup.gameObject;
+        popup.visibleObject = Add<UIWidget>(go, "visible").gameObject;
+        popup.fiendNameLabel = Add<UILabel>(go, "name");
+        popup.fiendLevelLabel = Add<UILabel>(go, "level");
+        popup.fiendAttackPowerContainer = Add<UIWidget>(go, "attack");
+        popup.fiendAttackPowerTitle = Add<UILabel>(popup.fiendAttackPowerContainer.gameObject, "attack_title");
+        popup.fiendAttackPowerNumber = Add<UILabel>(popup.fiendAttackPowerContainer.gameObject, "attack_number");
+        popup.fiendSpecialAttackContainer = Add<UIWidget>(go, "special_attack");
+        popup.fiendSpecialAttackIcon = Add<UISprite>(popup.fiendSpecialAttackContainer.gameObject, "special_attack_icon");
+        popup.fiendSpecialAttackName = Add<UILabel>(popup.fiendSpecialAttackContainer.gameObject, "special_attack_name");
+        popup.resourceContainer = Add<UIWidget>(go, "resources");
+        popup.resourceInfos = Enumerable.Range(0, 2).Select(type => new FiendInventoryLevelUpPopup.ResourceInfo
+        {
+            resourceType = Asset<LootFusionResource>("resource_" + type),
+            resourceTypeSprite = Add<UISprite>(popup.resourceContainer.gameObject, "resource_icon_" + type),
+            resourceCostLabel = Add<UILabel>(popup.resourceContainer.gameObject, "resource_cost_" + type)
+        }).ToArray();
+        popup.resourceInfos[1].resourceType.resourceType = 1;
+        popup.evolveButton = Add<UIButton>(go, "grow_button");
+        popup.evolveLabel = Add<UILabel>(popup.evolveButton.gameObject, "grow_label");
+        popup.growText = "Grow";
+        popup.evolveText = "Evolve";
+        popup.fiendProgressSlots = new[] { 0, 5, 10 }.Select(level => new FiendInventoryLevelUpPopup.FiendProgressSlot
+        {
+            fiendLevel = level,
+            levelBox = Add<UISprite>(go, "slot_box_" + level),
+            overlay = Add<UISprite>(go, "slot_overlay_" + level),
+            levelNumber = Add<UILabel>(go, "slot_level_" + level),
+            fiendImage = Add<UITexture>(go, "slot_image_" + level),
+            checkMark = Add<UISprite>(go, "slot_check_" + level)
+        }).ToArray();
+        popup.fiendProgressBarBase = Add<UISprite>(go, "progress_bar_base");
+        popup.fiendProgressBarFill = ProgressBar(go);
+        popup.fiendProgressBarSprite = Add<UISprite>(go, "progress_bar_sprite");
+        popup.fiendProgressBarArrowlessSpriteName = "progress_bar_arrowless";
+        popup.fiendDestination = Add<UITexture>(go, "fiend_destination");
+        popup.fiendDestination.gameObject.AddComponent<Animation>();
+        popup.background = Add<UISprite>(go, "background");
+        popup.levelUpInfoLabel = Add<UILabel>(go, "level_up_info");
+        popup.levelUpParticles = Add<ParticleSystem>(go, "starbits_far");
+        popup.levelUpParticles.gameObject.AddComponent<Renderer>();
+        Add<ParticleSystem>(popup.levelUpParticles.gameObject, "particle_flourish").gameObject.AddComponent<Renderer>();
+        Add<Renderer>(go, "comet_trail");
+        var fades = new GameObject("alpha_fade_animations");
+        fades.transform.parent = go.transform;
+        Add<TweenAlpha>(fades, "fade_header");
+        Add<TweenAlpha>(fades, "fade_body");
+        popup.evolveSmokeEffectPrefab = new GameObject("smoke");
+        popup.evolveSmokeEffectPrefab.AddComponent<Renderer>().materials = new[] { new Material() };
+        popup.evolveSmokeEffectRenderQueueIndex = 3100;
+        popup.evolveFadeTweenDurations = 0.5f;
+        return popup;
+    }
+
+    static FiendInventoryMenu Menu(GameObject parent)
+    {
+        var menu = Add<FiendInventoryMenu>(parent, "fiend_menu");
+        menu.containerSprite = Add<UISprite>(menu.gameObject, "container");
+        menu.nameLabel = Add<UILabel>(menu.gameObject, "name");
+        menu.levelUpButton = Add<UIButton>(menu.gameObject, "level_up_button");
+        menu.informationButton = Add<UIButton>(menu.gameObject, "information_button");
+        return menu;
+    }
+
+    // The fiend screen: max level 10, gems priced 2 a resource, a player with the gems and resources given
+    public static Fiends BuildFiends(int gems, int resource0, int resource1)
+    {
+        var fiends = new Fiends();
+        var earth = Asset<ElementType>("earth");
+        earth.colors = new[] { new Color(0.4f, 0.8f, 0.2f) };
+        earth.portrait = new Texture2D { name = "earth_portrait" };
+        ElementType.EARTH = earth;
+
+        fiends.sprout = Form("Sprout", 0, 150, earth,
+            new PlayerCreatureType.SpecialAttack { minBugLevel = 0, action = Skill("Vine Whip", earth) },
+            new PlayerCreatureType.SpecialAttack { minBugLevel = 3, action = Skill("Thorn Burst", earth) });
+        fiends.oak = Form("Oak", 5, 320, earth,
+            new PlayerCreatureType.SpecialAttack { minBugLevel = 5, action = Skill("Root Slam", earth) });
+
+        var ui = new GameObject("fiend_screen");
+        Add<SharedCreatureData>(ui, "shared_creature_data").playerCreatureMaxLevel = 10;
+        var economy = Add<EconomyData>(ui, "economy_data");
+        economy.gemCostForFusionResources = Enumerable.Range(0, 2).Select(type => new EconomyData.IncrementalCostPerLevel
+        {
+            costBrackets = new[] { new EconomyData.IncrementalCostPerLevel.CostModel { firstLevel = 0, lastLevel = 10, firstCost = 0, lastCost = 20 } }
+        }).ToArray();
+        Add<UIFusionInterfaceController>(ui, "fusion_interface");
+        fiends.purchaseDialog = Add<PurchaseRequestDialog>(ui, "purchase_request_dialog");
+        fiends.purchaseDialog.priceLabel = Add<UILabel>(fiends.purchaseDialog.gameObject, "price");
+        fiends.purchaseDialog.gameObject.SetActive(false);
+        fiends.popup = Popup(ui);
+        fiends.menu = Menu(ui);
+
+        User.CurrentPlayer = new User();
+        fiends.inventory = User.CurrentPlayer.inventory;
+        fiends.inventory.gems = gems;
+        fiends.inventory.fusionResources = new[] { resource0, resource1 };
+        return fiends;
+    }
+
+    public static Inventory.InventoryBug Bug(int level)
+    {
+        return new Inventory.InventoryBug { bugClass = "leafbug", level = level };
+    }
 }
