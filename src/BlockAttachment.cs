@@ -119,5 +119,6 @@ public class BlockAttachment : MonoBehaviour
 
         // Trigger events when movement is done
         Level.instance.gameplaySceneManager.blockManager.stateBlockMovement.BlockMovementComplete -= TurnPassed;
+        Level.instance.gameplaySceneManager.blockManager.stateBlockMovement.BlockMovementCompleteProcessed -= TurnPassed;
     }
 }

@@ -25,6 +25,8 @@ public class BlockLogicStateMoveBlocks : StateMachine.State
         public BlockMovement(Block newBlock, int newToGridX, int newToGridY, BlockManager blockManager)
         {
             block = newBlock;
+            toGridX = newToGridX;
+            toGridY = newToGridY;
             this.blockManager = blockManager;
         }
 

@@ -84,6 +84,9 @@ public class BoardTests
         Assert.True(Subscribed(movement, "BlockMovementComplete", afterFirstMove));
         Assert.True(Subscribed(movement, "BlockMovementCompleteProcessed", afterSecondMove));
         Assert.False(Subscribed(movement, "BlockMovementComplete", afterSecondMove));
+
+        afterSecondMove.Damage(null);
+        Assert.False(Subscribed(movement, "BlockMovementCompleteProcessed", afterSecondMove));
     }
 
     [Fact]
