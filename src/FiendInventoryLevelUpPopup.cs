@@ -139,6 +139,10 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 
 	public void Init(Inventory.InventoryBug inventoryBug)
 	{
+		// A pending purchase belongs to the fiend it was offered for
+		if (this.waitingForPurchaseMissingResourcesForBug != inventoryBug)
+			this.waitingForPurchaseMissingResourcesForBug = null;
+
 		SetEvolveButtonLabel(inventoryBug);
 		SetSlotHighlights(inventoryBug);
 		SetCosts(inventoryBug);
@@ -205,7 +209,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		{
 			if(slot != null && slot.levelBox != null)
 			{
-				EnableSlot(slot,inventoryBug.element);
+				EnableSlot(slot,inventoryBug.element,inventoryBug.level >= slot.fiendLevel);
 			}
 		}
 	}
@@ -278,16 +282,14 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 				}
 			}
 			
-			if(index != inventoryBug.level)
+			if(fiendProgressSlots[index].fiendLevel != inventoryBug.level)
 			{
 				fiendProgressSlots[index].checkMark.alpha = 0;
 			}
 		}
 	}
 
-	private void EnableSlot(FiendInventoryLevelUpPopup.FiendProgressSlot slot, ElementType element) {
-		bool enable = true;
-		
+	private void EnableSlot(FiendInventoryLevelUpPopup.FiendProgressSlot slot, ElementType element, bool enable) {
 		var colorIndex = fiendProgressSlotEnabledColorIndex;
 		
 		if(enable == false)
@@ -313,7 +315,8 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 			slot.overlay.color = enable ? NGUIMath.HexToColor(0xFFD017FFu) : new Color(0f, 0f, 0f, 180f / 255f);
 		}
 		
-		slot.checkMark.alpha = 0;
+		if (!enable)
+			slot.checkMark.alpha = 0;
 	}
 
 
@@ -378,6 +381,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 
 				UIFusionStageController.ScheduleFusionProgressTargetShow = false;
 				UILog.Impression("fusion_screen_fusion_resolve_grow", "fusion_screen_" + inventoryBug.level, this.waitingForPurchaseMissingResourcesForBug == inventoryBug);
+				this.waitingForPurchaseMissingResourcesForBug = null;
 			}
 			else {
 				if(PurchaseRequestDialog.TryTriggerPurchaseDialogForInventoryItem(failedInventoryItemTypeFromEvolving, this.OnClosedPurchaseDialog)) {
@@ -536,6 +540,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 
 		slot.fiendImage.enabled = false;
 
+		this.fiendDestination.gameObject.SetActive(true);
 		this.fiendDestination.transform.localScale = Vector3.zero;
 		this.fiendDestination.GetComponent<Animation>().Play("fiend_bounce_in");
 	}

@@ -31,6 +31,13 @@ public class FiendTests
         Assert.Equal(NGUIMath.HexToColor(0xFFD017FFu), popup.fiendProgressSlots[0].levelNumber.color);
         Assert.Equal(NGUIMath.HexToColor(0xE4E0CFFFu), popup.fiendProgressSlots[1].levelNumber.color);
         Assert.Equal("earth_portrait", popup.fiendProgressSlots[2].fiendImage.mainTexture.name);
+        Assert.Equal(new Color(0, 0, 0, 180f / 255f), popup.fiendProgressSlots[1].overlay.color);
+        Assert.Equal(new Color(0, 0, 0, .9f), popup.fiendProgressSlots[1].levelBox.color);
+        Assert.Equal(Color.white, popup.fiendProgressSlots[0].levelBox.color);
+
+        var atSlotLevel = Scene.BuildFiends(100, 20, 5).popup;
+        atSlotLevel.Init(Scene.Bug(0));
+        Assert.Equal(new[] { 1f, 0f, 0f }, atSlotLevel.fiendProgressSlots.Select(slot => slot.checkMark.alpha));
     }
 
     [Fact]
@@ -95,6 +102,7 @@ public class FiendTests
         Assert.Equal(5, bug.level);
         Assert.Null(fiends.popup.levelUpInfoLabel.text);
         Assert.True(fiends.popup.fiendDestination.GetComponent<Animation>().IsPlaying("fiend_bounce_in"));
+        Assert.True(fiends.popup.fiendDestination.gameObject.activeSelf);
         Assert.Equal(Vector3.zero, fiends.popup.fiendDestination.transform.localScale);
         Assert.False(fiends.popup.fiendProgressSlots[1].fiendImage.enabled);
         Assert.Equal(2, fiends.popup.visibleObject.transform.parent.GetComponentsInChildren<Renderer>(true).Count(r => r.sortingLayerName == GameLayer.GameModal));
@@ -124,6 +132,12 @@ public class FiendTests
         Assert.Equal(92, fiends.inventory.gems);
         Assert.Equal(new[] { 6, 5 }, fiends.inventory.fusionResources);
         Assert.Equal("4", fiends.popup.fiendLevelLabel.text);
+
+        Grow(fiends);
+        Assert.Equal(5, bug.level);
+        fiends.popup.Init(Scene.Bug(10));
+        Grow(fiends);
+        Assert.Equal("10", fiends.popup.fiendLevelLabel.text);
     }
 
     [Fact]
@@ -158,6 +172,11 @@ public class FiendTests
         fiends.purchaseDialog.Close();
         Assert.Same(fusing, User.CurrentPlayer.primaryInventoryBug);
         Assert.Equal(100, fiends.inventory.gems);
+
+        var other = Scene.Bug(10);
+        fiends.popup.Init(other);
+        Grow(fiends);
+        Assert.Same(other, User.CurrentPlayer.primaryInventoryBug);
     }
 
     [Fact]
