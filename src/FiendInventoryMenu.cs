@@ -101,6 +101,9 @@ public class FiendInventoryMenu : MonoBehaviour
 				containerSprite.gameObject.SetActive(true);
 				
 				containerSprite.color = Color.white;
+				
+				this.nameLabel.color = Color.white;
+				nameLabel.text = tr.name;
 			}
 			else
 			{
