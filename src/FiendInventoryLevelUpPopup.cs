@@ -148,31 +148,31 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		SetCosts(inventoryBug);
 		CheckMaxLevelVisuals(inventoryBug);
 
-		var prossessDestinationFiend = inventoryBug.IsNextLevelDestinationFiend;
+		var isDestinationFiend = inventoryBug.IsNextLevelDestinationFiend;
 
 		// Fiend Name
-		PlayerCreatureType tr = null;
+		PlayerCreatureType creatureType = null;
 
-		if (prossessDestinationFiend) {
-			tr = inventoryBug.nextLevelDestinationPlayerCreatureType;
+		if (isDestinationFiend) {
+			creatureType = inventoryBug.nextLevelDestinationPlayerCreatureType;
 
 		} else {
-			tr = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass);
+			creatureType = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass);
 		}
 
-		fiendNameLabel.text = tr.name;
+		fiendNameLabel.text = creatureType.name;
 
 		// Fiend Level
 		fiendLevelLabel.text = inventoryBug.level.ToString();
 
 		// Primary attack power
-		fiendAttackPowerContainer.gameObject.SetActive(!prossessDestinationFiend);
+		fiendAttackPowerContainer.gameObject.SetActive(!isDestinationFiend);
 
-		if (!prossessDestinationFiend) 
+		if (!isDestinationFiend) 
 		{
 			// Title
-			fiendAttackPowerTitle.text = BugHelper.GetNameForType(tr.damageType, "attack_damage").capitalizeFirstLetter();
-			var actionDamageAttack = BugHelper.GetActionByBehaviorAndType(tr,Action.BEHAVIOR_ATTACK,"common");
+			fiendAttackPowerTitle.text = BugHelper.GetNameForType(creatureType.damageType, "attack_damage").capitalizeFirstLetter();
+			var actionDamageAttack = BugHelper.GetActionByBehaviorAndType(creatureType,Action.BEHAVIOR_ATTACK,"common");
 			
 			var damage = inventoryBug.damageForAction(actionDamageAttack);
 
@@ -180,11 +180,11 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		}
 
 		// Special attack icon
-		fiendSpecialAttackContainer.gameObject.SetActive(!prossessDestinationFiend);
+		fiendSpecialAttackContainer.gameObject.SetActive(!isDestinationFiend);
 
-		if (!prossessDestinationFiend) 
+		if (!isDestinationFiend) 
 		{
-			var specialAction = tr.GetSpecialAction(inventoryBug.level);
+			var specialAction = creatureType.GetSpecialAction(inventoryBug.level);
 		
 			// Icon
 			Portraits.SetPortraitSprite(fiendSpecialAttackIcon, BugHelper.GetSkillIconAction(specialAction));
@@ -194,8 +194,8 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		}
 
 		// Hides/Shows the grow UI
-		resourceContainer.gameObject.SetActive(!prossessDestinationFiend);
-		evolveButton.gameObject.SetActive(!prossessDestinationFiend);
+		resourceContainer.gameObject.SetActive(!isDestinationFiend);
+		evolveButton.gameObject.SetActive(!isDestinationFiend);
 
 		// Rebind the grow button to the bug this popup is showing.
 		evolveButton.onClick.Clear();
@@ -369,12 +369,12 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 				else {
 					// Level up visuals
 					var addedCurrentForm = this.waitingForPurchaseMissingResourcesForBug == inventoryBug ? 1 : 0;
-					PlayerCreatureType tr = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass, inventoryBug.level + addedCurrentForm);
+					PlayerCreatureType creatureType = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass, inventoryBug.level + addedCurrentForm);
 
 					if (inventoryBug.HasSpecialAttack()) {
-						var specialAction = tr.GetSpecialAction(inventoryBug.level);
+						var specialAction = creatureType.GetSpecialAction(inventoryBug.level);
 						this.ShowLevelUpInfo(Localize.text("newly_unlocked_skill_with_name", specialAction.name), BugHelper.GetSkillColorAction(specialAction));
-					} else if (tr.statsTotal / 100 > this.playerCreature.creatureStats.statsTotal / 100) {
+					} else if (creatureType.statsTotal / 100 > this.playerCreature.creatureStats.statsTotal / 100) {
 						this.ShowLevelUpInfo(Localize.text("stats_improved"), inventoryBug.element);
 					}
 				}
@@ -415,14 +415,14 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 
 			if (anim != null) {
 				for (var i = 0; i < anim.GetClipCount(); i++) {
-					AnimationClip a = null;
+					AnimationClip lastClip = null;
 
 					foreach (AnimationState clip in anim) {
 						clip.enabled = false;
 						clip.weight = 0.0f;
-						a = clip.clip;
+						lastClip = clip.clip;
 					}
-					anim.Stop(a.name);
+					anim.Stop(lastClip.name);
 				}
 			}
 

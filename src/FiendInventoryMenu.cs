@@ -32,17 +32,17 @@ public class FiendInventoryMenu : MonoBehaviour
 
 		var isActiveFiend = User.CurrentPlayer.activeInventoryBug == inventoryBug;
 
-		var prossessDestinationFiend = inventoryBug.IsNextLevelDestinationFiend;
+		var isDestinationFiend = inventoryBug.IsNextLevelDestinationFiend;
 
-		PlayerCreatureType tr = null;
+		PlayerCreatureType creatureType = null;
 
-		if(prossessDestinationFiend)
+		if(isDestinationFiend)
 		{
-			tr = inventoryBug.nextLevelDestinationPlayerCreatureType;
+			creatureType = inventoryBug.nextLevelDestinationPlayerCreatureType;
 		}
 		else
 		{
-			tr = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass);
+			creatureType = PlayerCreatureType.GetFromBugClass(inventoryBug.bugClass);
 		}
 
 
@@ -73,7 +73,7 @@ public class FiendInventoryMenu : MonoBehaviour
 		
 		var correctedLevel = inventoryBug.level;
 		
-		if(raiseLevel && !prossessDestinationFiend)
+		if(raiseLevel && !isDestinationFiend)
 		{
 			correctedLevel +=1;
 		}
@@ -89,7 +89,7 @@ public class FiendInventoryMenu : MonoBehaviour
 				containerSprite.color = Color.white;
 				
 				this.nameLabel.color = Color.white;
-				nameLabel.text = tr.name;
+				nameLabel.text = creatureType.name;
 				
 				showContainer =true;
 				
@@ -103,7 +103,7 @@ public class FiendInventoryMenu : MonoBehaviour
 				containerSprite.color = Color.white;
 				
 				this.nameLabel.color = Color.white;
-				nameLabel.text = tr.name;
+				nameLabel.text = creatureType.name;
 			}
 			else
 			{
@@ -113,7 +113,7 @@ public class FiendInventoryMenu : MonoBehaviour
 		else
 		{	
 			nameLabel.color = Color.black;
-			nameLabel.text = tr.name + " " + Localize.text("level_lower")+ " " + correctedLevel;
+			nameLabel.text = creatureType.name + " " + Localize.text("level_lower")+ " " + correctedLevel;
 
 			containerSprite.color = Color.white;
 		}
