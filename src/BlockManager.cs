@@ -160,7 +160,7 @@ public class BlockManager : MonoBehaviour
 
     void CreatePostMatchDimLayer()
     {
-        dimLayerTween = Instantiate(dimLayerPrefab) as TweenColor;
+        dimLayerTween = Instantiate(dimLayerPrefab);
         dimLayerTween.GetComponent<UITweenController>().shouldUseManualGameSpeed = true;
         dimLayerTween.transform.parent = Level.instance.gameplaySceneManager.gameplaySceneNGUIManager.transform;
     }

@@ -31,7 +31,7 @@ public class FenceObject
         canBeDamagedByBombs = horizontal ? fenceData.canBeDamagedByBombsH : fenceData.canBeDamagedByBombsV;
 
         // create the fence game object
-        fenceObject = (GameObject)GameObject.Instantiate(fenceData.fenceObject.gameObject);
+        fenceObject = GameObject.Instantiate(fenceData.fenceObject.gameObject);
         float offsetX = fenceObject.GetComponent<BoxCollider>().center.x;
         float offsetY = fenceObject.GetComponent<BoxCollider>().center.y;
         fenceObject.name += " (fence " + gridX + "/" + gridY + ")";

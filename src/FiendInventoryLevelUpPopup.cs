@@ -289,7 +289,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		}
 	}
 
-	private void EnableSlot(FiendInventoryLevelUpPopup.FiendProgressSlot slot, ElementType element, bool enable) {
+	private void EnableSlot(FiendProgressSlot slot, ElementType element, bool enable) {
 		var colorIndex = fiendProgressSlotEnabledColorIndex;
 		
 		if(enable == false)
@@ -515,7 +515,7 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 		var meteorEffectObject = NGUITools.FindChildByName(this.gameObject, "comet_trail");
 
 		if (meteorEffectObject) {
-			var effect = Instantiate(meteorEffectObject) as GameObject;
+			var effect = Instantiate(meteorEffectObject);
 
 			effect.renderer.sortingLayerName = GameLayer.GameModal;
 			effect.transform.parent = visibleObject.transform.parent;
@@ -525,14 +525,14 @@ public partial class FiendInventoryLevelUpPopup : UIModal
 	}
 
 	private void EvolveCreateSmokeEffect() {
-		GameObject smokeEffect = Instantiate(this.evolveSmokeEffectPrefab) as GameObject;
+		GameObject smokeEffect = Instantiate(this.evolveSmokeEffectPrefab);
 		smokeEffect.renderer.materials[0].renderQueue = this.evolveSmokeEffectRenderQueueIndex;
 		smokeEffect.renderer.sortingLayerName = GameLayer.GameModal;
 		smokeEffect.transform.parent = this.visibleObject.transform.parent;
 		smokeEffect.transform.localPosition = Vector3.zero;
 	}
 
-	private void EvolveRevealNewLook(Inventory.InventoryBug bug, FiendInventoryLevelUpPopup.FiendProgressSlot slot) {
+	private void EvolveRevealNewLook(Inventory.InventoryBug bug, FiendProgressSlot slot) {
 		PlayerCreatureType fiend = PlayerCreatureType.GetFromBugClass(bug.bugClass, bug.level - 1);
 		Action specialAction = fiend.GetSpecialAction(bug.level - 1);
 

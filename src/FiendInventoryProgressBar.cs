@@ -11,7 +11,7 @@ public class FiendInventoryProgressBar : MonoBehaviour
         {
             var barWidth = (int)(maxWidth * value);
 
-			GetComponent<TweenWidth>().from = (int)GetComponent<UISprite>().width;
+			GetComponent<TweenWidth>().from = GetComponent<UISprite>().width;
 			GetComponent<TweenWidth>().to = barWidth;
 			GetComponent<TweenWidth>().duration = 0.25f;
 			GetComponent<TweenWidth>().PlayForward();
@@ -24,7 +24,7 @@ public class FiendInventoryProgressBar : MonoBehaviour
     {
 		tween.enabled = false;
 		tween.gameObject.SetActive(true);
-		tween.from = (int)GetComponent<UISprite>().width;
+		tween.from = GetComponent<UISprite>().width;
 		tween.to = (int)(maxWidth * target);
 		tween.ResetToBeginning();
 		tween.enabled = true;
