@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BlockAttachmentReplaceBlock : BlockAttachment
+public class BlockAttachmentReplaceBlock : BlockAttachment
 {
     protected override void Attached()
     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BlockAttachmentSlime : BlockAttachment
+public class BlockAttachmentSlime : BlockAttachment
 {
     protected override void Attached()
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public partial class BlockAttachmentTrappedBlock : BlockAttachment
+public class BlockAttachmentTrappedBlock : BlockAttachment
 {
     public BlockAttachmentTrappedBlockType BlockAttachmentDataActive
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-public partial class FiendInventoryLevelUpPopup : UIModal
+public class FiendInventoryLevelUpPopup : UIModal
 {
 	public UIWidget headerContainer;
 

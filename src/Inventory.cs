@@ -4,7 +4,7 @@ using System.Linq;
 
 using com.dev.iron.elements;
 
-public partial class Inventory
+public class Inventory
 {
 	[Persistence.PersistClass]
 	public class InventoryBug : LootTable.Reward
@@ -74,7 +74,7 @@ public partial class Inventory
 		}
 	}
 	
-	private partial class InventoryBugLevelSorter : IComparer<InventoryBug>
+	private class InventoryBugLevelSorter : IComparer<InventoryBug>
 	{
 		public int Compare(InventoryBug x, InventoryBug y)
 		{
