@@ -111,7 +111,7 @@ public class UI_Gacha : MonoBehaviour
     private bool firstUpdate;
 
 
-	#region Monodevelopable
+	#region Monobehaviour
 	void Start()
 	{
 	}
