@@ -57,10 +57,10 @@ public class BlockAttachment : MonoBehaviour
 
     public void ResetPosition()
     {
-        if (transform.localPosition != new Vector3(0, 0, 0))
-            transform.localPosition = new Vector3(0, 0, 0);
-        if (transform.localScale != new Vector3(1, 1, 1))
-            transform.localScale = new Vector3(1, 1, 1);
+        if (transform.localPosition != Vector3.zero)
+            transform.localPosition = Vector3.zero;
+        if (transform.localScale != Vector3.one)
+            transform.localScale = Vector3.one;
     }
 
     public void Damage(BlockLogicStateDamageBlocks.BlockPendingDamage damage)
